@@ -883,10 +883,12 @@ namespace VMXWizard
 			switch(selectedPageTag)
 			{
 				case 1: //Select OS Page
-					// When leaving the OS page, the machine name is reset to the version's display
-					// text. This overwrites any name typed earlier if the user goes back to this
-					// page and forward again.
-					this.tb_nameMachine.Text = cmbo_osVersion.Text;
+					// When leaving the OS page, the machine name is set to the version's display
+					// text, unless the user has typed a name of their own.
+					if(!this.tb_nameMachine.Modified)
+					{
+						this.tb_nameMachine.Text = cmbo_osVersion.Text;
+					}
 					break;
 				case 2: //Disk Page
 
@@ -1090,7 +1092,7 @@ namespace VMXWizard
 			}
 
 			// The file name comes straight from the machine name. An empty name gives a file
-			// called ".vmx", and characters that are invalid in a path make FileInfo throw.
+			// called ".vmx"; the name page lets no character through that a file name can't take.
 			string path = newDirectory + @"\" + tb_nameMachine.Text + ".vmx";
 			FileInfo myFile = new FileInfo(path);
 
@@ -1187,10 +1189,13 @@ namespace VMXWizard
 			// looked up next to the application.
 			proc.StartInfo.Arguments =  " create -f vmdk " + q + vmxid_Disk().Replace(q, "") + q + " " + this.DiskSize() + "M";
 			proc.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-			// Start does not wait, so the image may still be being written when the finish page
-			// appears or the machine is launched. Exit codes and errors from the tool are not
-			// read.
+			// The finish page waits for the image, and a failure of the tool is reported.
 			proc.Start (); 
+			proc.WaitForExit();
+			if(proc.ExitCode != 0)
+			{
+				MessageBox.Show(this, "qemu-img could not create the virtual disk " + vmxid_Disk());
+			}
 			
 
 		}
@@ -1488,10 +1493,11 @@ namespace VMXWizard
 			myDlg.Title="Open Virtual Disk" ;
 			myDlg.Filter = "Virtual Disks (*.vmdk)|*.vmdk|All files (*.*)|*.*";
 			myDlg.FilterIndex = 1 ;
-			myDlg.ShowDialog();
-			// A cancelled dialog returns an empty FileName, which clears any earlier choice and
-			// disables Next.
-			tb_diskLocation.Text = myDlg.FileName;
+			// A cancelled dialog keeps any earlier choice.
+			if(myDlg.ShowDialog() == DialogResult.OK)
+			{
+				tb_diskLocation.Text = myDlg.FileName;
+			}
 
 			
 			if(tb_diskLocation.Text != "")
@@ -1559,8 +1565,10 @@ namespace VMXWizard
 			myDlg.Title="Open ISO Image" ;
 			myDlg.Filter = "Virtual Disks (*.iso)|*.iso|All files (*.*)|*.*";
 			myDlg.FilterIndex = 1 ;
-			myDlg.ShowDialog();
-			tb_cdISOLocation.Text = myDlg.FileName;
+			if(myDlg.ShowDialog() == DialogResult.OK)
+			{
+				tb_cdISOLocation.Text = myDlg.FileName;
+			}
 
 			if(tb_cdISOLocation.Text != "")
 			{
@@ -1645,6 +1653,9 @@ namespace VMXWizard
 			{
 				tb_nameLocation.Text = tb_nameLocation.Text + tb_nameMachine.Text;
 			}
+			// The name becomes the machine's folder and file names, so Next stays off while it
+			// holds a character that a file name can't take.
+			wiz_newVmx.NextEnabled = tb_nameMachine.Text.IndexOfAny(Path.GetInvalidFileNameChars()) < 0;
 		}
 
 		private void Tb_nameMachineTextChanged(object sender, System.EventArgs e)

@@ -94,7 +94,12 @@ namespace VMXWizard.Tests
 		public void WalkToSummaryNamesTheMachineAfterItsOSAndListsTheChoices()
 		{
 			chooseLinux(256);
-			click("Next >", 4);
+			click("Next >", 3);
+			TextBox machineName = Get<TextBox>("tb_nameMachine");
+			machineName.Text = "Test/Dev";
+			Assert.False(button("Next >").Enabled);
+			machineName.Text = name;
+			click("Next >");
 
 			Assert.Equal("6", pageTag);
 			Assert.Equal(name, Get<TextBox>("tb_nameMachine").Text);
