@@ -35,7 +35,7 @@ namespace VMXWizard
 		private System.Windows.Forms.RadioButton rb_osWindows;
 		private System.Windows.Forms.TextBox tb_nameLocation;
 		private System.Windows.Forms.Label lab_cdLocation;
-		private System.Windows.Forms.Label lab_summery;
+		private System.Windows.Forms.Label lab_summary;
 		private CristiPotlog.Controls.WizardPage wizpage_name;
 		private System.Windows.Forms.Label label2;
 		private System.Windows.Forms.CheckBox cb_eth0;
@@ -143,7 +143,7 @@ namespace VMXWizard
 			this.cb_eth0 = new System.Windows.Forms.CheckBox();
 			this.label2 = new System.Windows.Forms.Label();
 			this.wizpage_name = new CristiPotlog.Controls.WizardPage();
-			this.lab_summery = new System.Windows.Forms.Label();
+			this.lab_summary = new System.Windows.Forms.Label();
 			this.lab_cdLocation = new System.Windows.Forms.Label();
 			this.tb_nameLocation = new System.Windows.Forms.TextBox();
 			this.rb_osWindows = new System.Windows.Forms.RadioButton();
@@ -568,7 +568,7 @@ namespace VMXWizard
 			// 
 			this.wizpage_create.Controls.AddRange(new System.Windows.Forms.Control[] {
 																						 this.pictureBox8,
-																						 this.lab_summery});
+																						 this.lab_summary});
 			this.wizpage_create.Description = "Below are the details of your new machine. Review the options and click next to" +
 				" create the machine.";
 			this.wizpage_create.Location = new System.Drawing.Point(0, 0);
@@ -634,15 +634,15 @@ namespace VMXWizard
 			this.wizpage_name.Tag = "5";
 			this.wizpage_name.Title = "Machine Name";
 			// 
-			// lab_summery
+			// lab_summary
 			// 
-			this.lab_summery.BackColor = System.Drawing.Color.White;
-			this.lab_summery.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.lab_summery.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lab_summery.Location = new System.Drawing.Point(0, 59);
-			this.lab_summery.Name = "lab_summery";
-			this.lab_summery.Size = new System.Drawing.Size(604, 231);
-			this.lab_summery.TabIndex = 8;
+			this.lab_summary.BackColor = System.Drawing.Color.White;
+			this.lab_summary.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.lab_summary.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.lab_summary.Location = new System.Drawing.Point(0, 59);
+			this.lab_summary.Name = "lab_summary";
+			this.lab_summary.Size = new System.Drawing.Size(604, 231);
+			this.lab_summary.TabIndex = 8;
 			// 
 			// lab_cdLocation
 			// 
@@ -922,8 +922,8 @@ namespace VMXWizard
 					nameLocationUpdate();
 					break;
 
-				case 6: //Summery Page
-					buildSummery();
+				case 6: //Summary Page
+					buildSummary();
 					break;
 				case 7: //Finished Page
 					// The files are written when the finish page is shown, not when Finish is
@@ -1003,7 +1003,7 @@ namespace VMXWizard
 		{
 			return tb_nameMachine.Text;
 		}
-		private string vmxid_Memszie()
+		private string vmxid_Memsize()
 		{
 			return updn_memSize.Value.ToString();
 		}
@@ -1012,15 +1012,15 @@ namespace VMXWizard
 		/// <summary>
 		/// Report the changes is the settings she will be applied when the wizard is finished.
 		/// </summary>
-		private void buildSummery()
+		private void buildSummary()
 		{
-			string os, mem, disk, cd, net, localtion, diskFilename, summery;
+			string os, mem, disk, cd, net, location, diskFilename, summary;
 			// net0 starts as null. If no card is checked, the concatenation below treats it as
 			// empty and the network section shows nothing.
 			string net0 = null;
 
 			os = "\nOperating System: " + cmbo_osVersion.Text;
-			mem = "\nMachine Memory: " + vmxid_Memszie() + " Meagbytes";
+			mem = "\nMachine Memory: " + vmxid_Memsize() + " Meagbytes";
 
 			if (this.rb_diskNew.Checked)
 			{ 
@@ -1062,15 +1062,15 @@ namespace VMXWizard
 
 			
 
-			localtion = "\nMachine Location: " + tb_nameLocation.Text;
+			location = "\nMachine Location: " + tb_nameLocation.Text;
 
 			diskFilename = "\nVirtual Disk Location: " + vmxid_Disk();
 
             // Each part already begins with "\n", and another "\n" is put before it. This leaves a
             // blank line between sections of the summary.
-            summery = "Machine Name: " + tb_nameMachine.Text + "\n" + os  +   "\n" + mem +   "\n" + disk + diskFilename + "\n" + cd + "\n" + net0 + "\n" + localtion ;
+            summary = "Machine Name: " + tb_nameMachine.Text + "\n" + os  +   "\n" + mem +   "\n" + disk + diskFilename + "\n" + cd + "\n" + net0 + "\n" + location ;
 
-			lab_summery.Text = summery ;
+			lab_summary.Text = summary ;
 
 		}
 		/// <summary>
@@ -1114,7 +1114,7 @@ namespace VMXWizard
 			Ini.SetValue("SECTION",@"config.version", q + "8" + q);
 			Ini.SetValue("SECTION",@"virtualHW.version", q + "4" + q);
 			Ini.SetValue("SECTION",@"floppy0.present", q + "false" + q);
-			Ini.SetValue("SECTION",@"memsize", q + vmxid_Memszie() + q);
+			Ini.SetValue("SECTION",@"memsize", q + vmxid_Memsize() + q);
 			Ini.SetValue("SECTION",@"ide0:0.present", q + "TRUE" + q);
 			Ini.SetValue("SECTION",@"ide0:0.fileName", q + vmxid_Disk() + q);
 			Ini.SetValue("SECTION",@"ide1:0.present", q + "TRUE"  + q);

@@ -104,7 +104,7 @@ namespace VMXWizard.Tests
 			Assert.Equal("6", pageTag);
 			Assert.Equal(name, Get<TextBox>("tb_nameMachine").Text);
 			Assert.EndsWith(@"\" + name, Get<TextBox>("tb_nameLocation").Text);
-			string summary = Get<Label>("lab_summery").Text;
+			string summary = Get<Label>("lab_summary").Text;
 			Assert.Contains("Operating System: " + name, summary);
 			Assert.Contains("Machine Memory: 256", summary);
 			Assert.Contains("Hard Drive: New (5000 Megabytes)", summary);
