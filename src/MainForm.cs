@@ -1015,9 +1015,9 @@ namespace VMXWizard
 		private void buildSummary()
 		{
 			string os, mem, disk, cd, net, location, diskFilename, summary;
-			// net0 starts as null. If no card is checked, the concatenation below treats it as
+			// net starts as null. If no card is checked, the concatenation below treats it as
 			// empty and the network section shows nothing.
-			string net0 = null;
+			net = null;
 
 			os = "\nOperating System: " + cmbo_osVersion.Text;
 			mem = "\nMachine Memory: " + vmxid_Memsize() + " Meagbytes";
@@ -1045,17 +1045,17 @@ namespace VMXWizard
 
 			if(cb_eth0.Checked)
 			{
-				net0 = net0 + "\nNetwork Device 0: " + cmbo_netSelEth0.Text;
+				net = net + "\nNetwork Device 0: " + cmbo_netSelEth0.Text;
 			}
 
 			if(cb_eth1.Checked)
 			{
-				net0 = net0 + "\nNetwork Device 1: " + cmbo_netSelEth1.Text;
+				net = net + "\nNetwork Device 1: " + cmbo_netSelEth1.Text;
 			}
 
 			if(cb_eth2.Checked)
 			{
-				net0 = net0 + "\nNetwork Device 2: " + cmbo_netSelEth2.Text;
+				net = net + "\nNetwork Device 2: " + cmbo_netSelEth2.Text;
 			}
 
 			
@@ -1068,7 +1068,7 @@ namespace VMXWizard
 
             // Each part already begins with "\n", and another "\n" is put before it. This leaves a
             // blank line between sections of the summary.
-            summary = "Machine Name: " + tb_nameMachine.Text + "\n" + os  +   "\n" + mem +   "\n" + disk + diskFilename + "\n" + cd + "\n" + net0 + "\n" + location ;
+            summary = "Machine Name: " + tb_nameMachine.Text + "\n" + os  +   "\n" + mem +   "\n" + disk + diskFilename + "\n" + cd + "\n" + net + "\n" + location ;
 
 			lab_summary.Text = summary ;
 
@@ -1306,10 +1306,10 @@ namespace VMXWizard
 			
 			// osTable must be one of the table names made in loadOSList. Any other name makes the
 			// indexer return null and the next call throw.
-			DataRow winRow = this.osData.Tables[osTable].NewRow();
-			winRow["displayName"] = osName;
-			winRow["vmxID"] = vmxID;
-			this.osData.Tables[osTable].Rows.Add(winRow);
+			DataRow osRow = this.osData.Tables[osTable].NewRow();
+			osRow["displayName"] = osName;
+			osRow["vmxID"] = vmxID;
+			this.osData.Tables[osTable].Rows.Add(osRow);
 		}
 
 		/// <summary>
